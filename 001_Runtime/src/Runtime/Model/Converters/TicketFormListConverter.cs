@@ -1,0 +1,81 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+
+
+namespace Runtime.Model.Converters
+{
+    /// <summary>
+    /// Deserialize the TicketFormList and inject ticket_field in ticket_forms
+    /// </summary>
+    public class TicketFormListConverter : JsonConverter
+    {
+        #region Properties
+        /// <summary>
+        /// Marks that the next ReadJson call comes from this converter's own nested
+        /// DeserializeObject, so that call must not be handled again here.
+        /// </summary>
+        bool m_isPerformingInternalParse = false;
+        #endregion
+
+        #region Methods
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            writer.WriteRawValue(((TicketFormList) value).ToString());
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            JToken jObjectT = JToken.Load(reader);
+            // Nested call: clear the flag and return the raw token so the default deserializer
+            // builds the object.
+            if (m_isPerformingInternalParse)
+            {
+                m_isPerformingInternalParse = false;
+                return jObjectT;
+            }
+
+
+            try
+            {
+                // Set before the nested parse so CanConvert returns true only while it runs.
+                m_isPerformingInternalParse = true;
+                TicketFormList myFormList;
+                myFormList = JsonConvert.DeserializeObject<TicketFormList>(jObjectT.ToString());
+                // Linking is skipped entirely when either the forms or the fields are missing;
+                // forms are still returned unlinked.
+                if (myFormList.ticketForms != null && myFormList.ticketFields != null)
+                    foreach (TicketForm ticketForm in myFormList.ticketForms)
+                    {
+                        if (ticketForm == null || ticketForm.endUserConditions == null)
+                            continue;
+                        foreach (global::Model.EndUserConditions customFieldOption in ticketForm.endUserConditions)
+                        {
+                            // Fields are keyed by the id as a string, so the condition's numeric
+                            // id is converted before lookup. Conditions with no matching field
+                            // keep their variants unchanged.
+                            if (myFormList.ticketFields.ContainsKey(customFieldOption.id.ToString()))
+                                customFieldOption.variants = myFormList.ticketFields[customFieldOption.id.ToString()].customFieldOptions;
+                        }
+                    }
+                return myFormList;
+            }
+            finally
+            {
+                // Reset even if the nested parse throws, so a failed read does not leave later
+                // reads in the nested mode.
+                m_isPerformingInternalParse = false;
+            }
+        }
+
+        /// <summary>
+        /// Returns the flag rather than checking objectType.
+        /// </summary>
+        public override bool CanConvert(Type objectType)
+        {
+            return m_isPerformingInternalParse;
+        }
+
+        #endregion
+    }
+}
