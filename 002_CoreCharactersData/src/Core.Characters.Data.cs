@@ -19,7 +19,7 @@ namespace Core.Characters.Data
         [Address(RVA = "0x899C40", Offset = "0x898E40", VA = "0x180899C40")]
         public Boolean HasBone(UInt32 boneId)
         {
-            return default;
+            return animationsBoneIndex.ContainsKey(boneId);
         }
 
         [Token(Token = "0x4000006")]
@@ -33,21 +33,30 @@ namespace Core.Characters.Data
         [Address(RVA = "0x899CA0", Offset = "0x898EA0", VA = "0x180899CA0")]
         public Boolean TryGetMappedBoneNameForAnimation(UInt32 boneId, Int16 breedId, String animationName, out String mappedBoneName)
         {
-            mappedBoneName = default;
-            return default;
+            return TryGetMappedBoneName(animationsBoneIndex, boneId, breedId, animationName, out mappedBoneName);
         }
 
         /// <summary>
         /// direction and flippedDirection default to 0, so callers that omit them get the same
         /// lookup as passing 0 explicitly. result is a pair of strings that is only meaningful when
         /// the method returns true.
+        /// The transition is the animation "{startAnim}_to_{endAnim}_{direction}"; without one, the
+        /// one for flippedDirection serves. result is (its animation name, its bone file).
         /// </summary>
         [Token(Token = "0x6000008")]
         [Address(RVA = "0x899E70", Offset = "0x899070", VA = "0x180899E70")]
         public Boolean TryGetTransition(UInt32 boneId, Int16 breedId, String startAnim, String endAnim, out (String, String) result, Int32 direction = 0, Int32 flippedDirection = 0)
         {
-            result = default;
-            return default;
+            String animationName = $"{startAnim}_to_{endAnim}_{direction}";
+            String boneFile;
+            Boolean found = TryGetMappedBoneName(animationsBoneIndex, boneId, breedId, animationName, out boneFile);
+            if (!found)
+            {
+                animationName = $"{startAnim}_to_{endAnim}_{flippedDirection}";
+                found = TryGetMappedBoneName(animationsBoneIndex, boneId, breedId, animationName, out boneFile);
+            }
+            result = found ? (animationName, boneFile) : default;
+            return found;
         }
 
         /// <summary>
@@ -59,7 +68,11 @@ namespace Core.Characters.Data
         private Boolean TryGetMappedBoneName(BoneMappingIndex mappingIndex, UInt32 boneId, Int16 breedId, String animationName, out String mappedBoneName)
         {
             mappedBoneName = default;
-            return default;
+            Dictionary<Int16, BoneFileByAnimMapping> fileByBreed;
+            BoneFileByAnimMapping fileByAnimMapping;
+            return mappingIndex.TryGetValue(boneId, out fileByBreed)
+                && fileByBreed.TryGetValue(breedId, out fileByAnimMapping)
+                && fileByAnimMapping.TryGetValue(animationName, out mappedBoneName);
         }
 
         /// <summary>
@@ -71,7 +84,9 @@ namespace Core.Characters.Data
         public Boolean GetAllAnimationBoneFilesByBreed(UInt32 boneId, Int16 breedId, out BoneFileByAnimMapping fileByAnimMapping)
         {
             fileByAnimMapping = default;
-            return default;
+            Dictionary<Int16, BoneFileByAnimMapping> fileByBreed;
+            return animationsBoneIndex.TryGetValue(boneId, out fileByBreed)
+                && fileByBreed.TryGetValue(breedId, out fileByAnimMapping);
         }
     }
 
@@ -93,7 +108,7 @@ namespace Core.Characters.Data
     {
         [Token(Token = "0x6000013")]
         [Address(RVA = "0x89A2E0", Offset = "0x8994E0", VA = "0x18089A2E0")]
-        public String Dump() { return default; }
+        public String Dump() { return JsonConvert.SerializeObject(this); }
 
         /// <summary>
         /// Use TryGet to tell a missing key apart from one stored with the default value. Get alone
@@ -103,15 +118,19 @@ namespace Core.Characters.Data
         [Address(RVA = "0x89AEF0", Offset = "0x89A0F0", VA = "0x18089AEF0")]
         public Boolean TryGet(LabelEventParamType.Bool key, out Boolean value)
         {
-            value = default;
-            return default;
+            LabelEventParamValue paramValue;
+            Boolean found = m_info.TryGetValue(BoolOffset + (Int32)key, out paramValue);
+            value = paramValue.boolValue;
+            return found;
         }
 
         [Token(Token = "0x6000015")]
         [Address(RVA = "0x89A940", Offset = "0x899B40", VA = "0x18089A940")]
         public Boolean Get(LabelEventParamType.Bool key)
         {
-            return default;
+            Boolean value;
+            TryGet(key, out value);
+            return value;
         }
 
         /// <summary>
@@ -125,44 +144,54 @@ namespace Core.Characters.Data
             [Address(RVA = "0x89A940", Offset = "0x899B40", VA = "0x18089A940")]
             get
             {
-                return default;
+                return Get(key);
             }
             [Token(Token = "0x6000017")]
             [Address(RVA = "0x89B290", Offset = "0x89A490", VA = "0x18089B290")]
-            set { }
+            set { Set(key, value); }
         }
 
         [Token(Token = "0x6000018")]
         [Address(RVA = "0x89AC80", Offset = "0x899E80", VA = "0x18089AC80")]
-        public void Set(LabelEventParamType.Bool key, Boolean value) { }
+        public void Set(LabelEventParamType.Bool key, Boolean value)
+        {
+            m_info[BoolOffset + (Int32)key] = new LabelEventParamValue { boolValue = value };
+        }
 
         /// <summary>
         /// Unset removes the key, so a later Contains for it returns false.
         /// </summary>
         [Token(Token = "0x6000019")]
         [Address(RVA = "0x89B140", Offset = "0x89A340", VA = "0x18089B140")]
-        public void Unset(LabelEventParamType.Bool key) { }
+        public void Unset(LabelEventParamType.Bool key)
+        {
+            m_info.Remove(BoolOffset + (Int32)key);
+        }
 
         [Token(Token = "0x600001A")]
         [Address(RVA = "0x89A160", Offset = "0x899360", VA = "0x18089A160")]
         public Boolean Contains(LabelEventParamType.Bool key)
         {
-            return default;
+            return m_info.ContainsKey(BoolOffset + (Int32)key);
         }
 
         [Token(Token = "0x600001B")]
         [Address(RVA = "0x89AE50", Offset = "0x89A050", VA = "0x18089AE50")]
         public Boolean TryGet(LabelEventParamType.Int key, out Int32 value)
         {
-            value = default;
-            return default;
+            LabelEventParamValue paramValue;
+            Boolean found = m_info.TryGetValue(IntOffset + (Int32)key, out paramValue);
+            value = paramValue.intValue;
+            return found;
         }
 
         [Token(Token = "0x600001C")]
         [Address(RVA = "0x89AA70", Offset = "0x899C70", VA = "0x18089AA70")]
         public Int32 Get(LabelEventParamType.Int key)
         {
-            return default;
+            Int32 value;
+            TryGet(key, out value);
+            return value;
         }
 
         /// <summary>
@@ -175,41 +204,51 @@ namespace Core.Characters.Data
             [Address(RVA = "0x89AA70", Offset = "0x899C70", VA = "0x18089AA70")]
             get
             {
-                return default;
+                return Get(key);
             }
             [Token(Token = "0x600001E")]
             [Address(RVA = "0x89AB70", Offset = "0x899D70", VA = "0x18089AB70")]
-            set { }
+            set { Set(key, value); }
         }
 
         [Token(Token = "0x600001F")]
         [Address(RVA = "0x89AB70", Offset = "0x899D70", VA = "0x18089AB70")]
-        public void Set(LabelEventParamType.Int key, Int32 value) { }
+        public void Set(LabelEventParamType.Int key, Int32 value)
+        {
+            m_info[IntOffset + (Int32)key] = new LabelEventParamValue { intValue = value };
+        }
 
         [Token(Token = "0x6000020")]
         [Address(RVA = "0x89B0E0", Offset = "0x89A2E0", VA = "0x18089B0E0")]
-        public void Unset(LabelEventParamType.Int key) { }
+        public void Unset(LabelEventParamType.Int key)
+        {
+            m_info.Remove(IntOffset + (Int32)key);
+        }
 
         [Token(Token = "0x6000021")]
         [Address(RVA = "0x89A280", Offset = "0x899480", VA = "0x18089A280")]
         public Boolean Contains(LabelEventParamType.Int key)
         {
-            return default;
+            return m_info.ContainsKey(IntOffset + (Int32)key);
         }
 
         [Token(Token = "0x6000022")]
         [Address(RVA = "0x89AF80", Offset = "0x89A180", VA = "0x18089AF80")]
         public Boolean TryGet(LabelEventParamType.Float key, out Single value)
         {
-            value = default;
-            return default;
+            LabelEventParamValue paramValue;
+            Boolean found = m_info.TryGetValue(FloatOffset + (Int32)key, out paramValue);
+            value = paramValue.floatValue;
+            return found;
         }
 
         [Token(Token = "0x6000023")]
         [Address(RVA = "0x89AAF0", Offset = "0x899CF0", VA = "0x18089AAF0")]
         public Single Get(LabelEventParamType.Float key)
         {
-            return default;
+            Single value;
+            TryGet(key, out value);
+            return value;
         }
 
         /// <summary>
@@ -223,39 +262,49 @@ namespace Core.Characters.Data
             [Address(RVA = "0x89AAF0", Offset = "0x899CF0", VA = "0x18089AAF0")]
             get
             {
-                return default;
+                return Get(key);
             }
             [Token(Token = "0x6000025")]
             [Address(RVA = "0x89AD30", Offset = "0x899F30", VA = "0x18089AD30")]
-            set { }
+            set { Set(key, value); }
         }
 
         [Token(Token = "0x6000026")]
         [Address(RVA = "0x89AD30", Offset = "0x899F30", VA = "0x18089AD30")]
-        public void Set(LabelEventParamType.Float key, Single value) { }
+        public void Set(LabelEventParamType.Float key, Single value)
+        {
+            m_info[FloatOffset + (Int32)key] = new LabelEventParamValue { floatValue = value };
+        }
 
         [Token(Token = "0x6000027")]
         [Address(RVA = "0x89B080", Offset = "0x89A280", VA = "0x18089B080")]
-        public void Unset(LabelEventParamType.Float key) { }
+        public void Unset(LabelEventParamType.Float key)
+        {
+            m_info.Remove(FloatOffset + (Int32)key);
+        }
 
         [Token(Token = "0x6000028")]
         [Address(RVA = "0x89A220", Offset = "0x899420", VA = "0x18089A220")]
         public Boolean Contains(LabelEventParamType.Float key)
         {
-            return default;
+            return m_info.ContainsKey(FloatOffset + (Int32)key);
         }
 
         [Token(Token = "0x6000029")]
         [Address(RVA = "0x89ADE0", Offset = "0x899FE0", VA = "0x18089ADE0")]
         public Boolean TryGet(LabelEventParamType.String key, out String value)
         {
-            value = default;
-            return default;
+            return m_stringInfo.TryGetValue((Int32)key, out value);
         }
 
         [Token(Token = "0x600002A")]
         [Address(RVA = "0x89A9C0", Offset = "0x899BC0", VA = "0x18089A9C0")]
-        public String Get(LabelEventParamType.String key) { return default; }
+        public String Get(LabelEventParamType.String key)
+        {
+            String value;
+            TryGet(key, out value);
+            return value;
+        }
 
         [Token(Token = "0x17000004")]
         public String this[LabelEventParamType.String key]
@@ -264,26 +313,32 @@ namespace Core.Characters.Data
             [Address(RVA = "0x89B1E0", Offset = "0x89A3E0", VA = "0x18089B1E0")]
             get
             {
-                return default;
+                return Get(key);
             }
             [Token(Token = "0x600002C")]
             [Address(RVA = "0x89AC10", Offset = "0x899E10", VA = "0x18089AC10")]
-            set { }
+            set { Set(key, value); }
         }
 
         [Token(Token = "0x600002D")]
         [Address(RVA = "0x89AC10", Offset = "0x899E10", VA = "0x18089AC10")]
-        public void Set(LabelEventParamType.String key, String value) { }
+        public void Set(LabelEventParamType.String key, String value)
+        {
+            m_stringInfo[(Int32)key] = value;
+        }
 
         [Token(Token = "0x600002E")]
         [Address(RVA = "0x89B020", Offset = "0x89A220", VA = "0x18089B020")]
-        public void Unset(LabelEventParamType.String key) { }
+        public void Unset(LabelEventParamType.String key)
+        {
+            m_stringInfo.Remove((Int32)key);
+        }
 
         [Token(Token = "0x600002F")]
         [Address(RVA = "0x89A1C0", Offset = "0x8993C0", VA = "0x18089A1C0")]
         public Boolean Contains(LabelEventParamType.String key)
         {
-            return default;
+            return m_stringInfo.ContainsKey((Int32)key);
         }
 
         /// <summary>
@@ -308,7 +363,7 @@ namespace Core.Characters.Data
         [FieldOffset(Offset = "0x18")]
         [JsonProperty(PropertyName = "info")]
         [SerializeField]
-        private LabelEventsParams m_info;
+        private LabelEventsParams m_info = new LabelEventsParams();
 
         /// <summary>
         /// String parameters are kept apart from m_info because strings cannot share the
@@ -318,7 +373,7 @@ namespace Core.Characters.Data
         [FieldOffset(Offset = "0x20")]
         [JsonProperty(PropertyName = "stringInfo")]
         [SerializeField]
-        private LabelEventsStringParams m_stringInfo;
+        private LabelEventsStringParams m_stringInfo = new LabelEventsStringParams();
         /// <summary>
         /// The three typed key families (bool, int, float) share one Int32 key space split into
         /// TypeCount bands. Each band starts at TypeOffset times its factor.

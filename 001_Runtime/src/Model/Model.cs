@@ -17,6 +17,11 @@ namespace Model
 
 	public class EndUserConditions
 	{
+		/// <summary>
+		/// The ticket field whose option this condition names.
+		/// </summary>
+		public long id { get; set; }
+
 		public string value { get; set; }
 
 		/// <summary>
@@ -27,5 +32,17 @@ namespace Model
 		public List<ChildField> childFields { get; set; }
 
 		public Dictionary<string, string> variants { get; set; }
+	}
+
+	/// <summary>
+	/// A file attached to a request by ApiClient.CallApi.
+	/// </summary>
+	public class FileParameter
+	{
+		public string fileName { get; set; }
+
+		public string contentType { get; set; }
+
+		public byte[] content { get; set; }
 	}
 }

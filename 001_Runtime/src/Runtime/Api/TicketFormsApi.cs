@@ -16,6 +16,14 @@ namespace Runtime.Api
 
         #endregion
 
+        /// <summary>
+        /// Calls the API with the given configuration, or with Configuration.@default.
+        /// </summary>
+        public TicketFormsApi(Configuration configuration = null)
+        {
+            m_apiClient = new ApiClient(configuration ?? Configuration.@default);
+        }
+
         #region Methods
 
         /// <summary>
@@ -59,8 +67,13 @@ namespace Runtime.Api
                                                        localVariableHeaderParams, localVariableFormParams, localVariableFileParams,
                                                        localVariablePathParams, "application/json", cancellationToken);
 
+            // A refused or failed call (no status, or 400 and over) ends in an ApiException.
+            int localVarStatusCode = (int)localVarResponse.StatusCode;
+            if (localVarStatusCode == 0 || localVarStatusCode >= 400)
+                throw ExceptionFactory.DefaultException("GetTicketForms", localVarResponse);
+
             // The response is read synchronously before the UniTask is created, so the returned
-            // task is already complete. The status code is not checked before deserializing.
+            // task is already complete.
             return new UniTask<ApiResponse<TicketFormList>>(new ApiResponse<TicketFormList>((TicketFormList)ApiClient.Deserialize(localVarResponse.Content, typeof(TicketFormList), localVarResponse.Headers)));
         }
 

@@ -6,6 +6,7 @@ namespace Runtime.Model
     /// <summary>
     /// TicketFormList
     /// </summary>
+    [Newtonsoft.Json.JsonConverter(typeof(Converters.TicketFormListConverter))]
     public class TicketFormList
     {
         /// <summary>

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Linq;
 
 
 namespace Runtime.Model.Converters
@@ -27,12 +28,14 @@ namespace Runtime.Model.Converters
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             JToken jObjectT = JToken.Load(reader);
-            // Nested call: clear the flag and return the raw token so the default deserializer
-            // builds the object.
+            // Nested call: clear the flag and fill a new list from the token with the plain
+            // property binding, which does not come back to this converter.
             if (m_isPerformingInternalParse)
             {
                 m_isPerformingInternalParse = false;
-                return jObjectT;
+                TicketFormList plainFormList = new TicketFormList();
+                serializer.Populate(jObjectT.CreateReader(), plainFormList);
+                return plainFormList;
             }
 
 
@@ -52,10 +55,15 @@ namespace Runtime.Model.Converters
                         foreach (global::Model.EndUserConditions customFieldOption in ticketForm.endUserConditions)
                         {
                             // Fields are keyed by the id as a string, so the condition's numeric
-                            // id is converted before lookup. Conditions with no matching field
-                            // keep their variants unchanged.
+                            // id is converted before lookup. The condition takes the variants of
+                            // the field's option with its value; with no such field or option it
+                            // keeps its own.
                             if (myFormList.ticketFields.ContainsKey(customFieldOption.id.ToString()))
-                                customFieldOption.variants = myFormList.ticketFields[customFieldOption.id.ToString()].customFieldOptions;
+                            {
+                                CustomFieldOptions option = myFormList.ticketFields[customFieldOption.id.ToString()].customFieldOptions?.FirstOrDefault(o => o.value == customFieldOption.value);
+                                if (option != null)
+                                    customFieldOption.variants = option.variants;
+                            }
                         }
                     }
                 return myFormList;

@@ -13,5 +13,11 @@ namespace Pelnerix.Zendesk.Core.Client
 		/// Error body as received, with no fixed type.
 		/// </summary>
 		public object ErrorContent { get; private set; }
+
+		public ApiException(int errorCode, string message, object errorContent) : base(message)
+		{
+			ErrorCode = errorCode;
+			ErrorContent = errorContent;
+		}
 	}
 }

@@ -12,5 +12,10 @@ namespace Pelnerix.Zendesk.Core.Client
 		public IDictionary<string, string> headers { get; private set; }
 
 		public T data { get; private set; }
+
+		public ApiResponse(T data)
+		{
+			this.data = data;
+		}
 	}
 }

@@ -189,5 +189,15 @@ namespace Pelnerix.Zendesk.Core.Client
             // Overwrites on a duplicate name, like AddDefaultHeader.
             m_apiKey[key] = value;
         }
+
+        /// <summary>
+        /// Gets the API key stored under the given name, or null when there is none.
+        /// </summary>
+        /// <param name="apiKeyIdentifier">Api Key name.</param>
+        public string GetApiKeyWithPrefix(string apiKeyIdentifier)
+        {
+            string apiKeyValue;
+            return m_apiKey.TryGetValue(apiKeyIdentifier, out apiKeyValue) ? apiKeyValue : null;
+        }
     }
 }
