@@ -385,7 +385,7 @@ namespace Core.Characters.Data
         /// fit without overflowing Int32.
         /// </summary>
         [Token(Token = "0x400000E")]
-        private const Int32 TypeOffset = 715827882;
+        private const Int32 TypeOffset = Int32.MaxValue / TypeCount;
         [Token(Token = "0x400000F")]
         private const Int32 BoolFactor = 0;
         [Token(Token = "0x4000010")]
@@ -396,19 +396,19 @@ namespace Core.Characters.Data
         /// BoolOffset = TypeOffset * BoolFactor = 0, so bool keys start at zero.
         /// </summary>
         [Token(Token = "0x4000012")]
-        public const Int32 BoolOffset = 0;
+        public const Int32 BoolOffset = TypeOffset * BoolFactor;
         /// <summary>
         /// IntOffset = TypeOffset * IntFactor = 715827882.
         /// </summary>
         [Token(Token = "0x4000013")]
-        public const Int32 IntOffset = 715827882;
+        public const Int32 IntOffset = TypeOffset * IntFactor;
         /// <summary>
         /// FloatOffset = TypeOffset * FloatFactor = 2 * 715827882 = 1431655764. The top band ends
         /// near int.MaxValue, so a key added to this offset must stay below 715827883 or it wraps
         /// negative.
         /// </summary>
         [Token(Token = "0x4000014")]
-        public const Int32 FloatOffset = 1431655764;
+        public const Int32 FloatOffset = TypeOffset * FloatFactor;
     }
 
     /// <summary>
