@@ -22,19 +22,19 @@ namespace Runtime.Model.Converters
         #region Methods
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
-            writer.WriteRawValue(((TicketFormList) value).ToString());
+            writer.WriteRawValue(value.ToString());
         }
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            JToken jObjectT = JToken.Load(reader);
+            JToken token = JToken.Load(reader);
             // Nested call: clear the flag and fill a new list from the token with the plain
             // property binding, which does not come back to this converter.
             if (m_isPerformingInternalParse)
             {
                 m_isPerformingInternalParse = false;
                 TicketFormList plainFormList = new TicketFormList();
-                serializer.Populate(jObjectT.CreateReader(), plainFormList);
+                serializer.Populate(token.CreateReader(), plainFormList);
                 return plainFormList;
             }
 
@@ -44,7 +44,7 @@ namespace Runtime.Model.Converters
                 // Set before the nested parse so CanConvert returns true only while it runs.
                 m_isPerformingInternalParse = true;
                 TicketFormList myFormList;
-                myFormList = JsonConvert.DeserializeObject<TicketFormList>(jObjectT.ToString());
+                myFormList = JsonConvert.DeserializeObject<TicketFormList>(token.ToString());
                 // Linking is skipped entirely when either the forms or the fields are missing;
                 // forms are still returned unlinked.
                 if (myFormList.ticketForms != null && myFormList.ticketFields != null)
@@ -52,17 +52,17 @@ namespace Runtime.Model.Converters
                     {
                         if (ticketForm == null || ticketForm.endUserConditions == null)
                             continue;
-                        foreach (global::Model.EndUserConditions customFieldOption in ticketForm.endUserConditions)
+                        foreach (global::Model.EndUserConditions endUserCondition in ticketForm.endUserConditions)
                         {
                             // Fields are keyed by the id as a string, so the condition's numeric
                             // id is converted before lookup. The condition takes the variants of
                             // the field's option with its value; with no such field or option it
                             // keeps its own.
-                            if (myFormList.ticketFields.ContainsKey(customFieldOption.id.ToString()))
+                            if (myFormList.ticketFields.ContainsKey(endUserCondition.id.ToString()))
                             {
-                                CustomFieldOptions option = myFormList.ticketFields[customFieldOption.id.ToString()].customFieldOptions?.FirstOrDefault(o => o.value == customFieldOption.value);
+                                CustomFieldOptions option = myFormList.ticketFields[endUserCondition.id.ToString()].customFieldOptions?.FirstOrDefault(o => o.value == endUserCondition.value);
                                 if (option != null)
-                                    customFieldOption.variants = option.variants;
+                                    endUserCondition.variants = option.variants;
                             }
                         }
                     }
