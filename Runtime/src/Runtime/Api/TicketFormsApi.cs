@@ -31,7 +31,7 @@ namespace Runtime.Api
         /// </summary>
         public UniTask<ApiResponse<TicketFormList>> GetTicketForms(CancellationToken cancellationToken = default(CancellationToken))
         {
-            var localVariablePath = "/ticket_forms";
+            var localVariablePath = ZenDeskApiConstants.TicketFormsPath;
             var localVariablePathParams = new Dictionary<String, String>();
 
             var localVariableQueryParams = new Dictionary<String, String>();
